@@ -101,6 +101,7 @@ namespace iTunesXmlLibrary
             {
                 throw new ArgumentNullException("info");
             }
+            base.GetObjectData(info, context);
             info.AddValue("message", this.message);
             info.AddValue("SubString", this.SubString);
             info.AddValue("DataString", this.DataString);
