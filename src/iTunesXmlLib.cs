@@ -174,7 +174,7 @@ namespace iTunesXmlLibrary
 			}
 
 			byte[] ba = Convert.FromBase64String(u);
-			u = Encoding.UTF8.GetString(ba);
+			u = Encoding.Unicode.GetString(ba);
 
 			if (string.IsNullOrEmpty(u))
 			{

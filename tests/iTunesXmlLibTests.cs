@@ -83,7 +83,7 @@ namespace iTunesXmlLibrary.Tests
 		}
 
 		/// <summary>
-		/// J2: the library is found through the preferences file; a missing file or location throws.
+		/// J2: the library is found through the preferences file, a path of any characters too; a missing file or location throws.
 		/// </summary>
 		[Fact]
 		public void LoadFindsTheCurrentUsersLibrary()
@@ -106,6 +106,10 @@ namespace iTunesXmlLibrary.Tests
 				lib.Load();
 				Assert.Equal(SamplePath, lib.FilePath);
 				Assert.Equal(3, lib.Tracks.Count);
+
+				string accented = Path.Combine(config, "Bibliothèque Musique.xml");
+				File.WriteAllText(prefs, "<key>iTunes Library XML Location:1</key>\n<data>\n" + Convert.ToBase64String(Encoding.Unicode.GetBytes(accented + "\0")) + "\n</data>\n");
+				Assert.Equal(accented, new iTunesXmlLib().LoadFilePathForCurrentUser());
 			}
 			finally
 			{
