@@ -45,7 +45,7 @@ namespace iTunesXmlLibrary
 		/// <summary>
 		/// The file size in bytes.
 		/// </summary>
-		public int Size { get; set; }
+		public long Size { get; set; }
 
 		/// <summary>
 		/// The track length in milliseconds.

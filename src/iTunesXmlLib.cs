@@ -272,7 +272,7 @@ namespace iTunesXmlLibrary
 						else if (line.IndexOf("<key>Size</key><integer>", StringComparison.OrdinalIgnoreCase) > -1)
 						{
 							string val = ExtractXmlString("<key>Size</key><integer>", "</integer>", line);
-							track.Size = int.Parse(val);
+							track.Size = long.Parse(val);
 						}
 						else if (line.IndexOf("<key>Total Time</key><integer>", StringComparison.OrdinalIgnoreCase) > -1)
 						{

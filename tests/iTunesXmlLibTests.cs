@@ -16,7 +16,7 @@ namespace iTunesXmlLibrary.Tests
 		static readonly string SamplePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Library.xml");
 
 		/// <summary>
-		/// J1: the header, every track field, the playlists with their tracks and the music playlist; a second load replaces the lists.
+		/// J1: the header, every track field, a file over 2 GB too, the playlists with their tracks and the music playlist; a second load replaces the lists.
 		/// </summary>
 		[Fact]
 		public void LoadReadsHeaderTracksAndPlaylists()
@@ -67,6 +67,13 @@ namespace iTunesXmlLibrary.Tests
 			Assert.Same(lib.Playlists[1], lib.MusicPlaylist);
 			Assert.Equal(4, lib.MusicPlaylist.DistinguishedKind);
 			Assert.Equal(new[] { lib.Tracks[1], lib.Tracks[2] }, lib.Playlists[2].Tracks);
+
+			string big = Path.GetTempFileName();
+			File.WriteAllText(big, "<key>Tracks</key>\n<key>Track ID</key><integer>1</integer>\n<key>Size</key><integer>3221225472</integer>\n");
+			lib = new iTunesXmlLib(big);
+			lib.Load();
+			File.Delete(big);
+			Assert.Equal(3221225472L, lib.Tracks[0].Size);
 		}
 
 		/// <summary>
