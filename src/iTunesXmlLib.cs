@@ -104,18 +104,18 @@ namespace iTunesXmlLibrary
 		public string LoadFilePathForCurrentUser()
 		{
 			// Retrieve the iTunes preferences file.
-			string filepath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-			filepath = Path.Combine(filepath, @"Apple Computer\iTunes\iTunesPrefs.xml");
-			if (!File.Exists(filepath))
+			string prefsFilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+			prefsFilePath = Path.Combine(prefsFilePath, @"Apple Computer\iTunes\iTunesPrefs.xml");
+			if (!File.Exists(prefsFilePath))
 			{
-				throw new iTunesPrefsNotFoundException(filepath);
+				throw new iTunesPrefsNotFoundException(prefsFilePath);
 			}
 
 			// Parse the preferences file for the XML library file path.
-			string u = string.Empty;
+			string location = string.Empty;
 			bool foundFilePathKey = false;
 			bool foundFilePathData = false;
-			using (StreamReader sr = File.OpenText(filepath))
+			using (StreamReader sr = File.OpenText(prefsFilePath))
 			{
 				while (!sr.EndOfStream)
 				{
@@ -162,31 +162,31 @@ namespace iTunesXmlLibrary
 							}
 
 							char[] strip = { '\t' };
-							u = u + line.Trim(strip);
+							location = location + line.Trim(strip);
 						}
 					}
 				}
 
-				if (string.IsNullOrEmpty(u))
+				if (string.IsNullOrEmpty(location))
 				{
 					throw new iTunesXmlLibraryLocationNotFound();
 				}
 			}
 
-			byte[] ba = Convert.FromBase64String(u);
-			u = Encoding.Unicode.GetString(ba);
+			byte[] bytes = Convert.FromBase64String(location);
+			location = Encoding.Unicode.GetString(bytes);
 
-			if (string.IsNullOrEmpty(u))
+			if (string.IsNullOrEmpty(location))
 			{
 				throw new iTunesXmlLibraryLocationNotFound();
 			}
-			u = u.Replace("\0", string.Empty);
-			if (string.IsNullOrEmpty(u))
+			location = location.Replace("\0", string.Empty);
+			if (string.IsNullOrEmpty(location))
 			{
 				throw new iTunesXmlLibraryLocationNotFound();
 			}
 
-			return u;
+			return location;
 		}
 
 		/// <summary>
