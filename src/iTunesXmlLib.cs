@@ -161,8 +161,7 @@ namespace iTunesXmlLibrary
 								break;
 							}
 
-							char[] strip = { '\t' };
-							location = location + line.Trim(strip);
+							location = location + line;
 						}
 					}
 				}
@@ -490,8 +489,7 @@ namespace iTunesXmlLibrary
 		public static string ExtractXmlString(string startString, string endString, string dataString)
 		{
 			// Extracts the string, then decodes HTML-encoded characters.
-			string s = ExtractString(startString, endString, dataString);
-			return System.Web.HttpUtility.HtmlDecode(s);
+			return HttpUtility.HtmlDecode(ExtractString(startString, endString, dataString));
 		}
 
 		/// <summary>
@@ -528,10 +526,7 @@ namespace iTunesXmlLibrary
 				throw new SubStringNotFoundException(endString, dataString);
 			}
 
-			int length = endIndex - startIndex;
-			string s = dataString.Substring(startIndex, length);
-
-			return s;
+			return dataString.Substring(startIndex, endIndex - startIndex);
 		}
 
 		/// <summary>
