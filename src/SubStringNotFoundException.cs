@@ -94,7 +94,7 @@ namespace iTunesXmlLibrary
         /// </summary>
         /// <param name="info">Info.</param>
         /// <param name="context">Context.</param>
-        [SecurityPermissionAttribute(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
+        [SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
         void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
         {
             if (info == null)
